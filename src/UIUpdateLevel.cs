@@ -1,0 +1,45 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Level-update notice: hidden at Start, and SetActiveUIUpdateLevel shows or hides all of its parts
+/// together.
+/// </summary>
+public class UIUpdateLevel : MonoBehaviour {
+
+	public Image imageWhite;
+	public Image settingBoard;
+	public Image imageTitle;
+	public Text text;
+	public GameObject ButtonOk;
+
+	// Use this for initialization
+	void Start () {
+
+
+		SetActiveUIUpdateLevel (false);
+
+	
+	}
+
+	/// <summary>
+	/// All five parts follow x, so they cannot get out of step.
+	/// </summary>
+	public void SetActiveUIUpdateLevel(bool x){
+
+
+		imageWhite.GetComponent<Image> ().enabled = x;
+		imageTitle.GetComponent<Image> ().enabled = x;
+		settingBoard.GetComponent<Image> ().enabled = x;
+		text.GetComponent<Text> ().enabled = x;
+		ButtonOk.SetActive (x);
+
+
+	}
+
+	public void PressButtonOK(){
+
+
+		SetActiveUIUpdateLevel (false);
+	}
+}
