@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Bullet of EnemyE02, sharing its state class. Here only what EnemyE12 reads when the two
+/// touch: its state, and FrozenHold, true while it is a frozen block being held or thrown.
+/// </summary>
+public class EnemyE02IdleBullet : MonoBehaviour
+{
+    public bool FrozenHold;
+    public EnemyE02State EnemyState { get; protected set; }
+
+    void Start()
+    {
+        EnemyState = new EnemyE02State();
+    }
+}
