@@ -21,7 +21,7 @@ public class UIShop : MonoBehaviour {
     
 	/// <summary>
 	/// One flag per item, at most one true after any ButtonN call. They record the current
-	/// selection; ButtonBuy does not read them.
+	/// selection, which ButtonBuy buys.
 	/// </summary>
 	bool checkButton = false;
 	bool checkButton1 = false;
@@ -566,8 +566,8 @@ public class UIShop : MonoBehaviour {
 
 
 	/// <summary>
-	/// Calls advalue.instance.BuyButtonClick for ids 1 through 9 in order, one call each, without
-	/// reading the checkButton flags.
+	/// Buys the selected item alone: checkButton asks advalue.instance.BuyButtonClick for id 1,
+	/// checkButton1 for 2, and so on to checkButton8 for 9; with nothing selected it buys nothing.
 	/// </summary>
 	public void ButtonBuy(){
 
@@ -576,15 +576,15 @@ public class UIShop : MonoBehaviour {
 
 		// advalue.instance must exist before this runs, or the first call throws a
 		// NullReferenceException.
-		advalue.instance.BuyButtonClick (1);
-		advalue.instance.BuyButtonClick (2);
-		advalue.instance.BuyButtonClick (3);
-		advalue.instance.BuyButtonClick (4);
-		advalue.instance.BuyButtonClick (5);
-		advalue.instance.BuyButtonClick (6);
-		advalue.instance.BuyButtonClick (7);
-		advalue.instance.BuyButtonClick (8);
-		advalue.instance.BuyButtonClick (9);
+		if (checkButton) advalue.instance.BuyButtonClick (1);
+		if (checkButton1) advalue.instance.BuyButtonClick (2);
+		if (checkButton2) advalue.instance.BuyButtonClick (3);
+		if (checkButton3) advalue.instance.BuyButtonClick (4);
+		if (checkButton4) advalue.instance.BuyButtonClick (5);
+		if (checkButton5) advalue.instance.BuyButtonClick (6);
+		if (checkButton6) advalue.instance.BuyButtonClick (7);
+		if (checkButton7) advalue.instance.BuyButtonClick (8);
+		if (checkButton8) advalue.instance.BuyButtonClick (9);
 
 
 

@@ -32,7 +32,7 @@ public class UITimeOut : MonoBehaviour {
 	void Update () {
 
 		// Once active is set it is never cleared here, so the popup is re-enabled every frame
-		// until the scene changes.
+		// until SetActiveUITimeOut(false).
 		if (active) {
 		
 			ButtonOk.SetActive (true);
@@ -62,12 +62,12 @@ public class UITimeOut : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The argument is ignored; any call shows the popup.
+	/// true shows the popup from the next Update on; false stops Update from showing it.
 	/// </summary>
 	public void SetActiveUITimeOut(bool x){
 
 
-		active = true;
+		active = x;
 	}
 
 

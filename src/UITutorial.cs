@@ -85,12 +85,11 @@ public class UITutorial : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Can step numberSprite down to -1, one below the first page; Update then skips it and the
-	/// image keeps its last sprite.
+	/// Steps one page back, stopping at the first page.
 	/// </summary>
 	public void UIButtonBack(){
 
-		if (numberSprite < 0) {
+		if (numberSprite <= 0) {
 
 			return;
 		}
@@ -102,13 +101,12 @@ public class UITutorial : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Can step numberSprite up to sprite.Length, one past the last page; Update ignores that
-	/// value.
+	/// Steps one page forward, stopping at the last page.
 	/// </summary>
 	public void UIButtonForward(){
 
 
-		if (numberSprite >= sprite.Length) {
+		if (numberSprite >= sprite.Length - 1) {
 
 			return;
 		}

@@ -230,4 +230,25 @@ public class EnemyE12Tests
         Touch("Kill");
         Assert.Null(Level.Find("Hiteffect(Clone)"));
     }
+
+    /// <summary>Whether a frozen, held T, another enemy, kills the crawler when it touches it.</summary>
+    static bool FrozenHeldKills<T>(System.Action<T> freezeAndHold) where T : Component
+    {
+        var crawler = Scene();
+        var other = new GameObject("other") { tag = "Enemy" };
+        other.transform.position = new Vector3(20, 20, 0);
+        other.AddComponent<BoxCollider2D>().isTrigger = true;
+        var enemy = other.AddComponent<T>();
+        Frames.Run(1);
+        freezeAndHold(enemy);
+        Touch("other");
+        return crawler.EnemyState.Die;
+    }
+
+    [Fact]
+    public void AFrozenHeldE16BulletOrE07BKillsIt()
+    {
+        Assert.True(FrozenHeldKills<EnemyE16IdleBullet>(e => e.EnemyState.Frozen = e.FrozenHold = true));
+        Assert.True(FrozenHeldKills<EnemyE07B>(e => e.EnemyState.Frozen = e.FrozenHold = true));
+    }
 }
