@@ -220,7 +220,7 @@ public class EnemyE12 : MonoBehaviour
         if (transform.localScale.x > 0)
         {
             
-            if (down1 && down2 && !left2 && !right2 && !left1 && !right2)
+            if (down1 && down2 && !left2 && !right2 && !left1 && !right1)
             {
                 directionHorizontal = -1; directionVertical = 0;
                 transform.rotation = Quaternion.Euler(0, 0, 0);

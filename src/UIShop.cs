@@ -598,7 +598,7 @@ public class UIShop : MonoBehaviour {
 	/// </summary>
 	public void ButtonBack(){
 
-		Application.LoadLevel ("world Map"); 
+		Application.LoadLevel ("World map"); 
 	}
 
 

@@ -18,7 +18,7 @@ public class ScreenTests
         Assert.Equal(new[] { "ButtonItem3" }, ItemButtons.Where(b => Level.Find(b).activeSelf));
         Assert.Contains("Billing: item 4 unpaid", Said(shop.ButtonBuy));
         Assert.Equal(0, PlayerPrefs.GetInt("4"));
-        Assert.Contains("LoadLevel: world Map", Said(shop.ButtonBack));
+        Assert.Contains("LoadLevel: World map", Said(shop.ButtonBack));
     }
 
     [Fact]
