@@ -144,48 +144,48 @@ public class EnemyE12 : MonoBehaviour
     /// </summary>
     void CheckRayCast()
     {
-        Vector2 rayOriginLeftPoint = new Vector2(transform.position.x + offSet, transform.position.y);
-        RaycastHit2D raycastLeftDown = CorgiRayCast(rayOriginLeftPoint, Vector2.down, _holeDetectionRayLength, PlatformMask, true, Color.grey);
-        if (raycastLeftDown) { down1 = true; } 
+        Vector2 rayOriginDown1 = new Vector2(transform.position.x + offSet, transform.position.y);
+        RaycastHit2D raycastDown1 = CorgiRayCast(rayOriginDown1, Vector2.down, _holeDetectionRayLength, PlatformMask, true, Color.grey);
+        if (raycastDown1) { down1 = true; } 
         else down1 = false;
 
-        Vector2 rayOriginLeftPoin1 = new Vector2(transform.position.x - offSet, transform.position.y);
-        RaycastHit2D raycastLeftDow1 = CorgiRayCast(rayOriginLeftPoin1, Vector2.down, _holeDetectionRayLength, PlatformMask, true, Color.grey);
-        if (raycastLeftDow1) { down2 = true; }
+        Vector2 rayOriginDown2 = new Vector2(transform.position.x - offSet, transform.position.y);
+        RaycastHit2D raycastDown2 = CorgiRayCast(rayOriginDown2, Vector2.down, _holeDetectionRayLength, PlatformMask, true, Color.grey);
+        if (raycastDown2) { down2 = true; }
         else down2 = false;
 
-        Vector2 rayOriginLeftPoin2 = new Vector2(transform.position.x + offSet, transform.position.y);
-        RaycastHit2D raycastLeftUp = CorgiRayCast(rayOriginLeftPoin2, Vector2.up, _holeDetectionRayLength, PlatformMask, true, Color.green);
+        Vector2 rayOriginUp1 = new Vector2(transform.position.x + offSet, transform.position.y);
+        RaycastHit2D raycastUp1 = CorgiRayCast(rayOriginUp1, Vector2.up, _holeDetectionRayLength, PlatformMask, true, Color.green);
         // Any probe touching a ceiling or wall also forces gravity back to zero, undoing gravity
         // turned on by a throw while the body still touches a surface.
-        if (raycastLeftUp) { up1 = true; GetComponent<Rigidbody2D>().gravityScale = 0f; }
+        if (raycastUp1) { up1 = true; GetComponent<Rigidbody2D>().gravityScale = 0f; }
         else up1 = false;
 
-        Vector2 rayOriginLeftPoin3 = new Vector2(transform.position.x - offSet, transform.position.y);
-        RaycastHit2D raycastLeftUp1 = CorgiRayCast(rayOriginLeftPoin3, Vector2.up, _holeDetectionRayLength, PlatformMask, true, Color.green);
-        if (raycastLeftUp1) { up2 = true; GetComponent<Rigidbody2D>().gravityScale = 0f; }
+        Vector2 rayOriginUp2 = new Vector2(transform.position.x - offSet, transform.position.y);
+        RaycastHit2D raycastUp2 = CorgiRayCast(rayOriginUp2, Vector2.up, _holeDetectionRayLength, PlatformMask, true, Color.green);
+        if (raycastUp2) { up2 = true; GetComponent<Rigidbody2D>().gravityScale = 0f; }
         else up2 = false;
 
-        Vector2 rayOriginLeftPoin4 = new Vector2(transform.position.x , transform.position.y+ offSet);
+        Vector2 rayOriginRight1 = new Vector2(transform.position.x , transform.position.y+ offSet);
 
-        RaycastHit2D raycastLeftUp2 = CorgiRayCast(rayOriginLeftPoin4 , Vector2.right, _holeDetectionRayLength, PlatformMask, true, Color.yellow);
-        if (raycastLeftUp2) { right1 = true; GetComponent<Rigidbody2D>().gravityScale = 0f; }
+        RaycastHit2D raycastRight1 = CorgiRayCast(rayOriginRight1 , Vector2.right, _holeDetectionRayLength, PlatformMask, true, Color.yellow);
+        if (raycastRight1) { right1 = true; GetComponent<Rigidbody2D>().gravityScale = 0f; }
         else right1 = false;
 
-        Vector2 rayOriginLeftPoin5 = new Vector2(transform.position.x , transform.position.y - offSet);
-        RaycastHit2D raycastLeftUp3 = CorgiRayCast(rayOriginLeftPoin5 , Vector2.right, _holeDetectionRayLength, PlatformMask, true, Color.yellow);
-        if (raycastLeftUp3) { right2 = true; GetComponent<Rigidbody2D>().gravityScale = 0f; }
+        Vector2 rayOriginRight2 = new Vector2(transform.position.x , transform.position.y - offSet);
+        RaycastHit2D raycastRight2 = CorgiRayCast(rayOriginRight2 , Vector2.right, _holeDetectionRayLength, PlatformMask, true, Color.yellow);
+        if (raycastRight2) { right2 = true; GetComponent<Rigidbody2D>().gravityScale = 0f; }
         else right2 = false;
 
-        Vector2 rayOriginLeftPoin6 = new Vector2(transform.position.x, transform.position.y + offSet);
+        Vector2 rayOriginLeft1 = new Vector2(transform.position.x, transform.position.y + offSet);
 
-        RaycastHit2D raycastLeftUp4 = CorgiRayCast(rayOriginLeftPoin6 , Vector2.left, _holeDetectionRayLength, PlatformMask, true, Color.grey);
-        if (raycastLeftUp4) { left1 = true; GetComponent<Rigidbody2D>().gravityScale = 0f; }
+        RaycastHit2D raycastLeft1 = CorgiRayCast(rayOriginLeft1 , Vector2.left, _holeDetectionRayLength, PlatformMask, true, Color.grey);
+        if (raycastLeft1) { left1 = true; GetComponent<Rigidbody2D>().gravityScale = 0f; }
         else left1 = false;
 
-        Vector2 rayOriginLeftPoin7 = new Vector2(transform.position.x , transform.position.y- offSet);
-        RaycastHit2D raycastLeftUp5 = CorgiRayCast(rayOriginLeftPoin7 , Vector2.left, _holeDetectionRayLength, PlatformMask, true, Color.grey);
-        if (raycastLeftUp5) { left2 = true; GetComponent<Rigidbody2D>().gravityScale = 0f; }
+        Vector2 rayOriginLeft2 = new Vector2(transform.position.x , transform.position.y- offSet);
+        RaycastHit2D raycastLeft2 = CorgiRayCast(rayOriginLeft2 , Vector2.left, _holeDetectionRayLength, PlatformMask, true, Color.grey);
+        if (raycastLeft2) { left2 = true; GetComponent<Rigidbody2D>().gravityScale = 0f; }
         else left2 = false;
 
 
