@@ -401,7 +401,7 @@ public class EnemyE12 : MonoBehaviour
                 // carries PointsToAdd.
                 textPoint.GetComponent<MoveText>().SetText(PointsToAdd);
                 Vector3 vector = new Vector3(transform.position.x, transform.position.y + 0.8f , transform.position.z);
-                GameObject cloneEf = Instantiate(textPoint, vector, Quaternion.identity);
+                Instantiate(textPoint, vector, Quaternion.identity);
                 Debug.Log("ssss");
 
             }
@@ -457,7 +457,7 @@ public class EnemyE12 : MonoBehaviour
     private void HitDie()
     {
         Vector2 raycastOrigin = new Vector2(transform.position.x, transform.position.y + 0.2f);
-        GameObject effect = (GameObject)Instantiate(Hiteffect, raycastOrigin, Quaternion.identity);
+        GameObject effect = Instantiate(Hiteffect, raycastOrigin, Quaternion.identity);
         if (effect != null)
         {
             Destroy(effect, 0.5f);
@@ -508,11 +508,9 @@ public class EnemyE12 : MonoBehaviour
     /// </summary>
     public void Ice()
     {
-        Vector3 vectorStar = transform.position;
-        cloneIce = Instantiate(CubeIce, vectorStar, Quaternion.identity);
-        Vector3 vectorEnd = new Vector3(transform.position.x, transform.position.y,transform.position.z);
+        cloneIce = Instantiate(CubeIce, transform.position, Quaternion.identity);
         cloneIce.transform.SetParent(transform);
-        cloneIce.transform.position = vectorEnd;
+        cloneIce.transform.position = transform.position;
     }
 
     public void OnTriggerEnter2D(Collider2D collider2D)
@@ -832,8 +830,7 @@ public class EnemyE12 : MonoBehaviour
             if (!checkBurn)
             {
                 checkBurn = true;
-                Vector3 cloneSpawn = new Vector3(transform.position.x, transform.position.y, transform.position.z);
-                GameObject Clone = Instantiate(FireBurn, cloneSpawn, Quaternion.identity);
+                GameObject Clone = Instantiate(FireBurn, transform.position, Quaternion.identity);
                 Clone.transform.SetParent(transform);
                 Destroy(gameObject,0.5f);
             }
