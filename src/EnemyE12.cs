@@ -38,7 +38,7 @@ public class EnemyE12 : MonoBehaviour
    
 
     public GameObject textPoint;
-    private bool checkDie1;
+    private bool checkDie;
 
     public float tg;
 
@@ -49,7 +49,7 @@ public class EnemyE12 : MonoBehaviour
     public float HightDie;
     public Vector3 EndValueDie;
 
-    private Sequence myAnim0;
+    private Sequence dieJump;
     private float direction;
 
     private RaycastHit2D rayCheckRight1;
@@ -385,7 +385,7 @@ public class EnemyE12 : MonoBehaviour
 	}
 	/// <summary>
 	/// Runs every frame while Die is set. Points and the floating score text are given once through
-	/// checkDie1; the jump tween and the destroy coroutine are restarted each frame.
+	/// checkDie; the jump tween and the destroy coroutine are restarted each frame.
 	/// </summary>
 	private void Die()
     {
@@ -393,9 +393,9 @@ public class EnemyE12 : MonoBehaviour
         if (EnemyState.Die)
         {
             gameObject.layer = 0;
-            if (!checkDie1)          
+            if (!checkDie)          
             {
-                checkDie1 = true;
+                checkDie = true;
                 PersistentSingleton<GameManager>.Instance.AddPoints(PointsToAdd);
                 // This sets the text on the prefab asset before cloning, so the spawned copy
                 // carries PointsToAdd.
@@ -415,12 +415,12 @@ public class EnemyE12 : MonoBehaviour
             // direction is +1 when a wall is on the left and -1 when it is on the right, so the
             // body jumps away from it. Example: EndValueDie (2, -3) and direction -1 lands 2 units
             // left and 3 down.
-            Vector3 vectorStar = new Vector3(transform.position.x + direction * EndValueDie.x, transform.position.y + EndValueDie.y, 0);
+            Vector3 jumpEnd = new Vector3(transform.position.x + direction * EndValueDie.x, transform.position.y + EndValueDie.y, 0);
             // Only starts a new 2 second jump when none is playing, so the repeated per-frame
             // calls do not stack tweens.
-            if (myAnim0 == null || !myAnim0.IsPlaying())
+            if (dieJump == null || !dieJump.IsPlaying())
             {
-                myAnim0 = transform.DOJump(vectorStar, HightDie, 1, 2, false);
+                dieJump = transform.DOJump(jumpEnd, HightDie, 1, 2, false);
             }
             // Started each frame while dying; the first one to finish destroys the object about 2
             // seconds after death begins.
@@ -456,8 +456,8 @@ public class EnemyE12 : MonoBehaviour
     }
     private void HitDie()
     {
-        Vector2 raycastOrigin = new Vector2(transform.position.x, transform.position.y + 0.2f);
-        GameObject effect = Instantiate(Hiteffect, raycastOrigin, Quaternion.identity);
+        Vector2 effectPosition = new Vector2(transform.position.x, transform.position.y + 0.2f);
+        GameObject effect = Instantiate(Hiteffect, effectPosition, Quaternion.identity);
         if (effect != null)
         {
             Destroy(effect, 0.5f);
@@ -808,9 +808,9 @@ public class EnemyE12 : MonoBehaviour
     /// <summary>
     /// Called by the holder to request a throw on the next physics step.
     /// </summary>
-    public void SetHold(bool bom)
+    public void SetHold(bool x)
     {
-        hold = bom;
+        hold = x;
     }
     public void SetHoldUp( bool x)
     {
