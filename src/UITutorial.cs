@@ -35,11 +35,9 @@ public class UITutorial : MonoBehaviour {
 
 	public Image WhiteSpite;
 
-	int x;
 	bool activeTutorial;
 	bool helpTutorial;
 	int numberSprite;
-	bool showBanner;
 
 	// Use this for initialization
 	void Start () {
